@@ -100,6 +100,10 @@ void attr_put(Session *s, int id, const char *key, int type, int64_t l, double d
 int64_t attr_int(Session *s, int id, const char *key);
 double attr_real(Session *s, int id, const char *key);
 
+/* Static pin states (levels.c): PinState values, 3 (L), 4 (H) or 5 (X) as ReadStatic reports them. */
+int drive_static(Session *s, const char *pins, int state);
+int static_state(Session *s, const Entry *e);
+
 /* Pins and sites (pins.c). */
 int expand_pins(Session *s, const char *list, Entry *out);
 int parse_sites(Session *s, const char *list, int *sites);
