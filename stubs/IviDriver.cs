@@ -67,8 +67,7 @@ namespace Ivi.Driver
 
     public enum LockType
     {
-        AppDomain = 0,
-        Machine = 1
+        AppDomain = 0
     }
 
     public struct PrecisionTimeSpan

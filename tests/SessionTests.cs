@@ -75,8 +75,8 @@ namespace BraneZa.Tests
                 Assert.Equal("Digital Pattern Stand-in", identity.InstrumentModel);
                 Assert.Equal("1.0.0", identity.InstrumentFirmwareRevision);
                 Assert.Equal("0000001", identity.SerialNumber);
-                Assert.Equal("Stand-in Instruments", identity.Vendor);
-                Assert.Equal("1.0.0", identity.Revision);
+                Assert.Equal("Stand-in Software", identity.Vendor);
+                Assert.Equal("2.0.0", identity.Revision);
                 Assert.NotEmpty(identity.Description);
                 Assert.Equal(1, identity.SpecificationMajorVersion);
                 Assert.Equal(0, identity.SpecificationMinorVersion);

@@ -38,8 +38,8 @@ static const struct
     const char *value;
 } identity[] = {
     {1050302, "braneZa"}, {1050510, "1.0.0"}, {1050511, "Stand-in Instruments"},
-    {1050512, "Digital Pattern Stand-in"}, {1050513, "Stand-in Instruments"},
-    {1050514, "Stand-in driver for the digital pattern instrument"}, {1050551, "1.0.0"},
+    {1050512, "Digital Pattern Stand-in"}, {1050513, "Stand-in Software"},
+    {1050514, "Stand-in driver for the digital pattern instrument"}, {1050551, "2.0.0"},
     {1150001, "0000001"}};
 
 /* Terminal name attributes, and the name used where the channel names no trigger or event. */
