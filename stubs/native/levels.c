@@ -1,8 +1,12 @@
-/* Stand-in for the instrument's native driver, braneZa_64.dll: pin levels, termination and
- * selected function, kept as the per-pin attributes that the library's properties read. */
+/* Stand-in for the instrument's native driver, braneZa_64.dll: pin levels, termination, selected
+ * function, static pin states and TDR, kept as the per-pin attributes that the library's properties read. */
 #include "brane.h"
 
 #define GET_SESSION(s, vi) Session *s = session_get(vi); if (s == NULL) return ERR_SESSION
+
+/* The driven state of a pin-site: 0 (never driven) tristate, 1 low, 2 high. */
+#define ATTR_STATIC_DRIVE 9000301
+#define ATTR_TDR_OFFSET 1150051
 
 static int set_reals(Session *s, const char *pins, const int *ids, const double *values, int count)
 {
@@ -40,4 +44,48 @@ EXPORT int braneZa_SelectFunction(ViSession vi, const char *pins, int function)
 {
     GET_SESSION(s, vi);
     return attr_set(s, 1150004, pins, T_INT32, function, 0, NULL);
+}
+
+int drive_static(Session *s, const char *pins, int state)
+{
+    static Entry entries[MAX_ENTRIES];
+    char key[2 * NAME_LEN];
+    int n = expand_pins(s, pins, entries);
+    for (int i = 0; i < n; i++)
+    {
+        entry_key(s, &entries[i], key);
+        attr_put(s, ATTR_STATIC_DRIVE, key, T_INT32, state == 0 || state == 1 ? state + 1 : 0, 0, NULL);
+    }
+    return n < 0 ? n : 0;
+}
+
+int static_state(Session *s, const Entry *e)
+{
+    char key[2 * NAME_LEN];
+    entry_key(s, e, key);
+    int64_t drive = attr_int(s, ATTR_STATIC_DRIVE, key);
+    return drive == 1 ? 3 : drive == 2 ? 4 : 5;
+}
+
+EXPORT int braneZa_WriteStatic(ViSession vi, const char *pins, unsigned char state)
+{
+    GET_SESSION(s, vi);
+    return drive_static(s, pins, state);
+}
+
+EXPORT int braneZa_ReadStatic(ViSession vi, const char *pins, int size, unsigned char *states, int *actual)
+{
+    static Entry entries[MAX_ENTRIES];
+    GET_SESSION(s, vi);
+    int n = expand_pins(s, pins, entries);
+    if (n < 0)
+    {
+        return n;
+    }
+    *actual = n;
+    for (int i = 0; i < n && i < size && states != NULL; i++)
+    {
+        states[i] = (unsigned char) static_state(s, &entries[i]);
+    }
+    return 0;
 }
