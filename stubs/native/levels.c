@@ -89,3 +89,49 @@ EXPORT int braneZa_ReadStatic(ViSession vi, const char *pins, int size, unsigned
     }
     return 0;
 }
+
+/* With no hardware to measure, the offset TDR finds for an entry is the one last applied to it. */
+EXPORT int braneZa_TDR(ViSession vi, const char *pins, ViBoolean apply, int size, double *offsets, int *actual)
+{
+    static Entry entries[MAX_ENTRIES];
+    char key[2 * NAME_LEN];
+    GET_SESSION(s, vi);
+    int n = expand_pins(s, pins, entries);
+    if (n < 0)
+    {
+        return n;
+    }
+    *actual = n;
+    for (int i = 0; i < n && i < size && offsets != NULL; i++)
+    {
+        entry_key(s, &entries[i], key);
+        offsets[i] = attr_real(s, ATTR_TDR_OFFSET, key);
+        if (apply)
+        {
+            attr_put(s, ATTR_TDR_OFFSET, key, T_REAL64, 0, offsets[i], NULL);
+        }
+    }
+    return 0;
+}
+
+EXPORT int braneZa_ApplyTDROffsets(ViSession vi, const char *pins, int count, double *offsets)
+{
+    static Entry entries[MAX_ENTRIES];
+    char key[2 * NAME_LEN];
+    GET_SESSION(s, vi);
+    int n = expand_pins(s, pins, entries);
+    if (n < 0)
+    {
+        return n;
+    }
+    if (count != n || (n > 0 && offsets == NULL))
+    {
+        return fail(s, ERR_INVALID_ARG, "%d TDR offsets were given for the %d pin-sites of '%s'.", count, n, pins);
+    }
+    for (int i = 0; i < n; i++)
+    {
+        entry_key(s, &entries[i], key);
+        attr_put(s, ATTR_TDR_OFFSET, key, T_REAL64, 0, offsets[i], NULL);
+    }
+    return 0;
+}
