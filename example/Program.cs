@@ -3,7 +3,7 @@ using System.IO;
 using NationalInstruments.ModularInstruments.BraneZa;
 
 // Opens a session on the instrument (the native driver stand-in on this machine), loads a pin map
-// and sets the levels of one pin set, then sources a voltage on it with the PPMU and measures it. then sources a voltage on it with the PPMU and measures it.
+// and sets the levels of one pin set, then sources a voltage on it with the PPMU and measures it.
 using (var session = new BraneZa("PXI1Slot2", false, false, "Simulate=True"))
 {
     Console.WriteLine($"{session.Identity.InstrumentManufacturer} {session.Identity.InstrumentModel}, firmware {session.Identity.InstrumentFirmwareRevision}");
