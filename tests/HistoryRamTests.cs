@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using NationalInstruments.ModularInstruments.BraneZa;
 using Xunit;
 
@@ -52,6 +53,55 @@ namespace BraneZa.Tests
                 Assert.Equal("start", trigger.PatternLabel.Label);
                 Assert.Equal(9, trigger.PatternLabel.VectorOffset);
                 Assert.Equal(11, trigger.PatternLabel.CycleOffset);
+            }
+        }
+
+        [Fact]
+        public void FetchAfterBurst()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "hram" + Guid.NewGuid().ToString("N") + ".digipat");
+            string pattern = Path.GetFileNameWithoutExtension(file);
+            File.WriteAllText(file, "");
+            try
+            {
+                using (var session = SessionTests.OpenWithPinMap())
+                {
+                    session.Timing.CreateTimeSet("fast");
+                    session.LoadPattern(file);
+                    session.PinAndChannelMap.GetPinSet("DATA").WriteStatic(PinState._1);
+                    DigitalHistoryRam historyRam = session.HistoryRam;
+                    historyRam.MaximumSamplesToAcquirePerSite = 4;
+                    session.Trigger.HistoryRamTrigger.CycleNumber.Configure(10, 2);
+                    session.PatternControl.BurstPattern("site1", pattern, true, TimeSpan.FromSeconds(1));
+                    Assert.Equal(0, historyRam.GetSampleCount("site0"));
+                    Assert.Equal(4, historyRam.GetSampleCount("site1"));
+
+                    DigitalHistoryRamCycleInformation[] cycles = historyRam.FetchCycleInformation("site1", session.PinAndChannelMap.GetPinSet("DATA,EN"), 1, 2);
+                    Assert.Equal(2, cycles.Length);
+                    Assert.Equal(pattern, cycles[0].PatternName);
+                    Assert.Equal("fast", cycles[0].TimeSetName);
+                    Assert.Equal(new[] { 1L, 2L }, new[] { cycles[0].VectorNumber, cycles[1].VectorNumber });
+                    Assert.Equal(new[] { 9L, 10L }, new[] { cycles[0].CycleNumber, cycles[1].CycleNumber });
+                    Assert.Equal(new[] { new[] { PinState.X, PinState.X } }, cycles[0].ExpectedPinStates);
+                    Assert.Equal(new[] { new[] { PinState.H, PinState.X } }, cycles[0].ActualPinStates);
+                    Assert.Equal(new[] { new[] { true, true } }, cycles[0].PerPinPassFail);
+                    cycles = historyRam.FetchCycleInformation("site1", "CLK", 3, -1);
+                    Assert.Equal(3L, Assert.Single(cycles).VectorNumber);
+                    Assert.Equal(new[] { new[] { PinState.X } }, cycles[0].ActualPinStates);
+                    Assert.Equal(new[] { 0L, 1L, 2L, 3L }, historyRam.FetchScanCycleNumbers("site1", 0, -1));
+
+                    Assert.Throws<ArgumentException>(() => historyRam.FetchCycleInformation("site1", "DATA", 3, 2));
+                    Assert.Throws<ArgumentException>(() => historyRam.FetchScanCycleNumbers("site0", 0, 1));
+
+                    // Cycles that failed only: every site that ran passed, so none are kept.
+                    historyRam.CyclesToAcquire = HistoryRamCycle.Failed;
+                    session.PatternControl.BurstPattern("", pattern, true, TimeSpan.FromSeconds(1));
+                    Assert.Equal(0, historyRam.GetSampleCount("site1"));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
     }

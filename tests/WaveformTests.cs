@@ -40,6 +40,44 @@ namespace BraneZa.Tests
         }
 
         [Fact]
+        public void CaptureLoopsBackSourceAfterBurst()
+        {
+            string pattern = Path.Combine(Path.GetTempPath(), "loop" + Guid.NewGuid().ToString("N") + ".digipat");
+            string capture = Path.ChangeExtension(pattern, ".digicapture");
+            File.WriteAllText(pattern, "");
+            File.WriteAllText(capture, "");
+            try
+            {
+                using (var session = SessionTests.OpenWithPinMap())
+                {
+                    session.LoadPattern(pattern);
+                    session.SourceWaveforms.CreateParallel("DATA,EN", "source", SourceDataMapping.SiteUnique);
+                    session.SourceWaveforms.WriteSiteUnique("site0,site1", "source", new[] { new uint[] { 1, 2, 3 }, new uint[] { 4, 5, 6 } });
+                    DigitalCaptureWaveforms captures = session.CaptureWaveforms;
+                    captures.CreateParallel(session.PinAndChannelMap.GetPinSet("Bus"), "parallel");
+                    captures.CreateSerial("DATA,EN", "serial", 2, BitOrder.MostSignificantBitFirst);
+                    captures.CreateSerial(session.PinAndChannelMap.GetPinSet("CLK"), "clock", 1, BitOrder.LeastSignificantBitFirst);
+                    captures.CreateParallel("CLK", "clock2");
+                    captures.CreateFromFile("file", capture);
+                    Assert.Throws<ArgumentException>(() => captures.CreateParallel("CLK", "parallel"));
+
+                    session.PatternControl.BurstPattern("", Path.GetFileNameWithoutExtension(pattern), true, TimeSpan.FromSeconds(1));
+                    uint[][] data = null;
+                    Assert.Equal(new[] { new uint[] { 1, 2, 3 }, new uint[] { 4, 5, 6 } }, captures.Fetch("", "parallel", -1, TimeSpan.FromSeconds(1), ref data));
+                    Assert.Equal(new[] { new uint[] { 4, 5 } }, captures.Fetch("site1", "serial", 2, TimeSpan.FromSeconds(1), ref data));
+                    Assert.Equal(new[] { new uint[0], new uint[0] }, captures.Fetch("", "clock", -1, TimeSpan.FromSeconds(1), ref data));
+                    Assert.Throws<ArgumentException>(() => captures.Fetch("", "parallel", 4, TimeSpan.FromSeconds(1), ref data));
+                    Assert.Throws<ArgumentException>(() => captures.Fetch("", "source", -1, TimeSpan.FromSeconds(1), ref data));
+                }
+            }
+            finally
+            {
+                File.Delete(pattern);
+                File.Delete(capture);
+            }
+        }
+
+        [Fact]
         public void SortResultsBySiteAcrossSessions()
         {
             using (var first = SessionTests.OpenWithPinMap())
