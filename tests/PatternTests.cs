@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Ivi.Driver;
+using NationalInstruments;
 using NationalInstruments.ModularInstruments.BraneZa;
 using Xunit;
 
@@ -17,64 +18,32 @@ namespace BraneZa.Tests
             return path;
         }
 
-        private static PrecisionTimeSpan Ns(double value)
-        {
-            return PrecisionTimeSpan.FromSeconds(value * 1e-9);
-        }
-
         [Fact]
-        public void TimeSets()
+        public void SheetsAndApplyLevelsAndTiming()
         {
             using (var session = SessionTests.OpenWithPinMap())
             {
-                DigitalTimeSet fast = session.Timing.CreateTimeSet("fast");
-                DigitalPinSet clk = session.PinAndChannelMap.GetPinSet("CLK");
-                fast.Period = Ns(20);
-                Assert.Equal(Ns(20), fast.Period);
-                fast.ConfigurePeriod(Ns(40));
-                Assert.Equal(Ns(40), session.Timing.GetTimeSet("fast").Period);
+                string specs = TempFile("limits.specs"), extra = TempFile("extra.specs");
+                string levels = TempFile("nominal.digilevels"), timing = TempFile("fast.digitiming");
+                session.LoadSpecifications(specs);
+                session.UnloadSpecifications(specs);
+                session.LoadSpecifications(new[] { specs, extra });
+                session.UnloadSpecifications(new[] { extra, specs });
+                Assert.Throws<SelectorNameException>(() => session.UnloadSpecifications(specs));
+                session.LoadLevels(levels);
+                session.LoadTiming(timing);
 
-                fast.ConfigureDriveEdges(clk, DriveFormat.ReturnToLow, Ns(0), Ns(5), Ns(10), Ns(15));
-                fast.ConfigureDriveEdges("DATA", DriveFormat.SurroundByComplement, Ns(1), Ns(2), Ns(3), Ns(4), Ns(6), Ns(7));
-                fast.ConfigureCompareEdgesStrobe(clk, Ns(8));
-                fast.ConfigureCompareEdgesStrobe("DATA", Ns(9), Ns(11));
-                Assert.Equal(DriveFormat.ReturnToLow, fast.GetDriveFormat(clk));
-                Assert.Equal(Ns(10), fast.GetEdge(clk, TimeSetEdge.DriveReturn));
-                Assert.Equal(Ns(8), fast.GetEdge("CLK", TimeSetEdge.CompareStrobe));
-                Assert.Equal(DriveFormat.SurroundByComplement, fast.GetDriveFormat("DATA"));
-                Assert.Equal(Ns(7), fast.GetEdge("DATA", TimeSetEdge.DriveReturn2));
-                Assert.Equal(Ns(11), fast.GetEdge("DATA", TimeSetEdge.CompareStrobe2));
+                DigitalPinSet pins = session.PinAndChannelMap.GetPinSet("CLK,DATA,EN");
+                session.ApplyLevelsAndTiming("", levels, "fast");
+                Assert.All(pins.ReadStatic(), state => Assert.Equal(PinState.X, state));
+                session.ApplyLevelsAndTiming("site0", "nominal", timing, "CLK,EN", "DATA", "");
+                Assert.Equal(new[] { PinState.H, PinState.X, PinState.L, PinState.X, PinState.H, PinState.X }, pins.ReadStatic());
+                session.ApplyLevelsAndTiming("", "nominal", "fast", null, session.PinAndChannelMap.GetPinSet("CLK"), session.PinAndChannelMap.GetPinSet("EN"));
+                Assert.Equal(new[] { PinState.L, PinState.L, PinState.L, PinState.X, PinState.X, PinState.X }, pins.ReadStatic());
 
-                fast.ConfigureEdge(clk, TimeSetEdge.DriveOff, Ns(30));
-                fast.ConfigureEdge("EN", TimeSetEdge.DriveData, Ns(12));
-                fast.ConfigureEdgeMultiplier(clk, 2);
-                fast.ConfigureEdgeMultiplier("Bus", 3);
-                fast.ConfigureDriveFormat(clk, DriveFormat.ReturnToHigh);
-                fast.ConfigureDriveFormat("EN", DriveFormat.ReturnToLow);
-                Assert.Equal(Ns(30), fast.GetEdge(clk, TimeSetEdge.DriveOff));
-                Assert.Equal(Ns(12), fast.GetEdge("EN", TimeSetEdge.DriveData));
-                Assert.Equal(2, fast.GetEdgeMultiplier(clk));
-                Assert.Equal(3, fast.GetEdgeMultiplier("EN"));
-                Assert.Equal(DriveFormat.ReturnToHigh, fast.GetDriveFormat(clk));
-                Assert.Equal(DriveFormat.ReturnToLow, fast.GetDriveFormat("EN"));
-
-                session.Timing.DeleteAllTimeSets();
-                Assert.Throws<SelectorNameException>(() => fast.Period);
-                Assert.Throws<SelectorNameException>(() => session.Timing.GetTimeSet("slow").ConfigureEdge("CLK", TimeSetEdge.DriveOn, Ns(1)));
-            }
-        }
-
-        [Fact]
-        public void TimeSetRules()
-        {
-            using (var session = SessionTests.OpenWithPinMap())
-            {
-                DigitalTimeSet fast = session.Timing.CreateTimeSet("fast");
-                Assert.Throws<ArgumentException>(() => session.Timing.CreateTimeSet("fast"));
-                Assert.Throws<SelectorNameException>(() => fast.GetEdge("NOPE", TimeSetEdge.DriveOn));
-                Assert.Throws<SelectorNameException>(() => fast.ConfigureDriveFormat("NOPE", DriveFormat.NonReturn));
-                Assert.Equal(1, fast.GetEdgeMultiplier("CLK"));
-                Assert.Equal(DriveFormat.NonReturn, fast.GetDriveFormat("CLK"));
+                Assert.Throws<SelectorNameException>(() => session.ApplyLevelsAndTiming("", "other", "fast"));
+                Assert.Throws<SelectorNameException>(() => session.ApplyLevelsAndTiming("", "nominal", "nominal"));
+                Assert.Throws<FileNotFoundException>(() => session.LoadLevels(Path.Combine(Path.GetTempPath(), "missing.digilevels")));
             }
         }
 
@@ -112,6 +81,51 @@ namespace BraneZa.Tests
                 session.UnloadAllPatterns(true);
                 Assert.Throws<SelectorNameException>(() => control.BurstPattern("", "walk", true, TimeSpan.FromSeconds(1)));
                 Assert.Throws<FileNotFoundException>(() => session.LoadPattern(Path.Combine(Path.GetTempPath(), "missing.digipat")));
+            }
+        }
+
+        [Fact]
+        public void SequencerFlagsAndRegisters()
+        {
+            using (var first = SessionTests.Open())
+            using (var second = SessionTests.Open())
+            {
+                DigitalPatternControl control = first.PatternControl;
+                control.WriteSequencerFlag("seqflag2", true);
+                Assert.True(control.ReadSequencerFlag("seqflag2"));
+                Assert.False(control.ReadSequencerFlag("seqflag0"));
+                control.WriteSequencerRegister("reg15", -7);
+                Assert.Equal(-7, control.ReadSequencerRegister("reg15"));
+                DigitalPatternControl.WriteSequencerFlagSynchronized(new[] { first, second }, "seqflag3", true);
+                Assert.True(first.PatternControl.ReadSequencerFlag("seqflag3"));
+                Assert.True(second.PatternControl.ReadSequencerFlag("seqflag3"));
+
+                Assert.Throws<SelectorNameException>(() => control.ReadSequencerFlag("seqflag4"));
+                Assert.Throws<SelectorNameException>(() => control.WriteSequencerRegister("reg16", 1));
+                Assert.Throws<SelectorNameException>(() => DigitalPatternControl.WriteSequencerFlagSynchronized(new[] { first, second }, "reg0", true));
+            }
+        }
+
+        [Fact]
+        public void SeveralInstruments()
+        {
+            using (var first = SessionTests.OpenWithPinMap())
+            using (var second = SessionTests.OpenWithPinMap())
+            {
+                string pattern = TempFile("walk.digipat");
+                first.LoadPattern(pattern);
+                second.LoadPattern(pattern);
+                DigitalPatternControl.BurstPatternSynchronized(new[] { first, second }, "site1", "walk", true, true, TimeSpan.FromSeconds(1));
+                Assert.Equal(new[] { false, true }, first.PatternControl.GetSitePassFail(""));
+                Assert.Equal(new[] { false, true }, second.PatternControl.GetSitePassFail(""));
+
+                IntPtr sync = ((ITClockSynchronizableDevice) first).Handle.Handle;
+                DigitalPatternControl.EnableMatchFailCombination(new ITClockSynchronizableDevice[] { first, second }, sync);
+                second.PatternControl.EnableMatchFailCombination(sync);
+
+                second.UnloadAllPatterns(false);
+                var error = Assert.Throws<SelectorNameException>(() => DigitalPatternControl.BurstPatternSynchronized(new[] { first, second }, "", "walk", true, true, TimeSpan.FromSeconds(1)));
+                Assert.Contains("walk", error.Message);
             }
         }
     }

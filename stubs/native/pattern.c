@@ -346,3 +346,131 @@ EXPORT int braneZa_GetFailCount(ViSession vi, const char *channelList, int size,
     }
     return 0;
 }
+
+/* Sequencer */
+
+/* The flag ("seqflagN") or register ("regN") called name, or NULL (recorded) for another name. */
+static int *sequencer_slot(Session *s, const char *name, int registers)
+{
+    PatternState *p = pattern_state(s);
+    const char *prefix = registers ? "reg" : "seqflag";
+    int count = registers ? REGISTER_COUNT : FLAG_COUNT;
+    size_t len = strlen(prefix);
+    if (name != NULL && strncasecmp(name, prefix, len) == 0 && name[len] >= '0' && name[len] <= '9')
+    {
+        char *end;
+        long n = strtol(name + len, &end, 10);
+        if (*end == '\0' && n < count)
+        {
+            return registers ? &p->registers[n] : &p->flags[n];
+        }
+    }
+    fail(s, ERR_UNKNOWN_NAME, "Unknown sequencer %s: %s.", registers ? "register" : "flag", name ? name : "");
+    return NULL;
+}
+
+static int write_flag(Session *s, const char *flag, ViBoolean value)
+{
+    int *slot = sequencer_slot(s, flag, 0);
+    if (slot == NULL)
+    {
+        return ERR_UNKNOWN_NAME;
+    }
+    *slot = value != 0;
+    return 0;
+}
+
+EXPORT int braneZa_WriteSequencerFlag(ViSession vi, const char *flag, ViBoolean value)
+{
+    GET_SESSION(s, vi);
+    return write_flag(s, flag, value);
+}
+
+EXPORT int braneZa_ReadSequencerFlag(ViSession vi, const char *flag, ViBoolean *value)
+{
+    GET_SESSION(s, vi);
+    int *slot = sequencer_slot(s, flag, 0);
+    if (slot == NULL)
+    {
+        return ERR_UNKNOWN_NAME;
+    }
+    *value = (ViBoolean) *slot;
+    return 0;
+}
+
+EXPORT int braneZa_WriteSequencerRegister(ViSession vi, const char *reg, int value)
+{
+    GET_SESSION(s, vi);
+    int *slot = sequencer_slot(s, reg, 1);
+    if (slot == NULL)
+    {
+        return ERR_UNKNOWN_NAME;
+    }
+    *slot = value;
+    return 0;
+}
+
+EXPORT int braneZa_ReadSequencerRegister(ViSession vi, const char *reg, int *value)
+{
+    GET_SESSION(s, vi);
+    int *slot = sequencer_slot(s, reg, 1);
+    if (slot == NULL)
+    {
+        return ERR_UNKNOWN_NAME;
+    }
+    *value = *slot;
+    return 0;
+}
+
+/* Calls over several sessions: a failure is recorded again with no session, where CheckStatus reads it. */
+
+EXPORT int braneZa_BurstPatternSynchronized(uint32_t count, const ViSession *sessions, const char *siteList, const char *startLabel, ViBoolean selectDigitalFunction, ViBoolean waitUntilDone, double timeout)
+{
+    (void) selectDigitalFunction;
+    (void) waitUntilDone;
+    (void) timeout;
+    for (uint32_t i = 0; i < count; i++)
+    {
+        Session *s = session_get(sessions[i]);
+        if (s == NULL)
+        {
+            return ERR_SESSION;
+        }
+        int status = burst(s, siteList, startLabel);
+        if (status < 0)
+        {
+            return fail(NULL, status, "%s", s->msg);
+        }
+    }
+    return 0;
+}
+
+EXPORT int braneZa_WriteSequencerFlagSynchronized(uint32_t count, const ViSession *sessions, const char *flag, ViBoolean value)
+{
+    for (uint32_t i = 0; i < count; i++)
+    {
+        Session *s = session_get(sessions[i]);
+        if (s == NULL)
+        {
+            return ERR_SESSION;
+        }
+        if (write_flag(s, flag, value) < 0)
+        {
+            return fail(NULL, ERR_UNKNOWN_NAME, "%s", s->msg);
+        }
+    }
+    return 0;
+}
+
+EXPORT int braneZa_EnableMatchFailCombination(uint32_t count, const ViSession *sessions, void *syncSession)
+{
+    (void) syncSession;
+    for (uint32_t i = 0; i < count; i++)
+    {
+        if (session_get(sessions[i]) == NULL)
+        {
+            return ERR_SESSION;
+        }
+    }
+    return 0;
+}
