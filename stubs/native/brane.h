@@ -88,6 +88,7 @@ typedef struct
 
 /* Sessions and errors (core.c). */
 Session *session_get(ViSession vi);
+#define GET_SESSION(s, vi) Session *s = session_get(vi); if (s == NULL) return ERR_SESSION
 int fail(Session *s, int code, const char *fmt, ...);
 int put_string(const char *value, int size, char *buffer);
 void *mod_state(Session *s, int module, size_t size);

@@ -262,8 +262,6 @@ static int attr_get(Session *s, int id, const char *channel, Attr *out)
     return 0;
 }
 
-#define GET_SESSION(s, vi) Session *s = session_get(vi); if (s == NULL) return ERR_SESSION
-
 static int open_session(const char *resource, const char *options, ViSession *vi)
 {
     *vi = 0;

@@ -1,8 +1,6 @@
 /* Stand-in for the instrument's native driver, braneZa_64.dll: history RAM triggers, the samples a burst leaves in history RAM, and their fetch. */
 #include "hram.h"
 
-#define GET_SESSION(s, vi) Session *s = session_get(vi); if (s == NULL) return ERR_SESSION
-
 #define ATTR_TRIGGER_TYPE 1150043
 #define ATTR_CYCLE_NUMBER 1150044
 #define ATTR_CYCLE_OFFSET 1150045

@@ -2,8 +2,6 @@
  * function, static pin states and TDR, kept as the per-pin attributes that the library's properties read. */
 #include "brane.h"
 
-#define GET_SESSION(s, vi) Session *s = session_get(vi); if (s == NULL) return ERR_SESSION
-
 /* The driven state of a pin-site: 0 (never driven) tristate, 1 low, 2 high. */
 #define ATTR_STATIC_DRIVE 9000301
 #define ATTR_TDR_OFFSET 1150051

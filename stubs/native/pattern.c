@@ -5,8 +5,6 @@
 #include <strings.h>
 #include "pattern.h"
 
-#define GET_SESSION(s, vi) Session *s = session_get(vi); if (s == NULL) return ERR_SESSION
-
 #define ATTR_START_LABEL 1150023
 #define ATTR_HALT_ON_KEEP_ALIVE 1150062
 #define PIN_STATE_LOW 0

@@ -7,8 +7,6 @@
 #include <strings.h>
 #include "brane.h"
 
-#define GET_SESSION(s, vi) Session *s = session_get(vi); if (s == NULL) return ERR_SESSION
-
 /* Copies the next comma-separated token of *list, trimmed, into token; 0 at the end. */
 int next_token(const char **list, char *token)
 {

@@ -1,8 +1,6 @@
 /* Stand-in for the instrument's native driver, braneZa_64.dll: the PPMU, the clock generator and the frequency counter. */
 #include "brane.h"
 
-#define GET_SESSION(s, vi) Session *s = session_get(vi); if (s == NULL) return ERR_SESSION
-
 #define ATTR_SELECTED_FUNCTION 1150004
 #define ATTR_OUTPUT_FUNCTION 1150015
 #define ATTR_VOLTAGE_LEVEL 1150016

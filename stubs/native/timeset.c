@@ -3,8 +3,6 @@
 #include <string.h>
 #include "pattern.h"
 
-#define GET_SESSION(s, vi) Session *s = session_get(vi); if (s == NULL) return ERR_SESSION
-
 #define DRIVE_NON_RETURN 1500
 #define EDGE_DRIVE_ON 2800
 #define EDGE_DRIVE_DATA 2801

@@ -1,8 +1,6 @@
 /* Stand-in for the instrument's native driver, braneZa_64.dll: start, conditional jump and RIO triggers, software triggers and exported signals. */
 #include "brane.h"
 
-#define GET_SESSION(s, vi) Session *s = session_get(vi); if (s == NULL) return ERR_SESSION
-
 #define TRIGGER_NONE 1700
 #define TRIGGER_DIGITAL_EDGE 1701
 #define TRIGGER_SOFTWARE 1702

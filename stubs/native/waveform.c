@@ -3,8 +3,6 @@
 #include <string.h>
 #include "hram.h"
 
-#define GET_SESSION(s, vi) Session *s = session_get(vi); if (s == NULL) return ERR_SESSION
-
 /* The waveform of that name and kind, or NULL once the failure is recorded. */
 static Waveform *find_wave(Session *s, const char *name, int source)
 {
