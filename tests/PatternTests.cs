@@ -30,6 +30,9 @@ namespace BraneZa.Tests
                 session.LoadSpecifications(new[] { specs, extra });
                 session.UnloadSpecifications(new[] { extra, specs });
                 Assert.Throws<SelectorNameException>(() => session.UnloadSpecifications(specs));
+                session.LoadSpecifications(new[] { specs, extra });
+                session.UnloadSpecifications("");
+                Assert.Throws<SelectorNameException>(() => session.UnloadSpecifications(extra));
                 session.LoadLevels(levels);
                 session.LoadTiming(timing);
 

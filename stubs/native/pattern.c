@@ -97,6 +97,17 @@ EXPORT int braneZa_UnloadSpecifications(ViSession vi, const char *path)
 {
     GET_SESSION(s, vi);
     PatternState *p = pattern_state(s);
+    if (path == NULL || path[0] == '\0')
+    {
+        for (int i = p->nsheets - 1; i >= 0; i--)
+        {
+            if (p->sheets[i].kind == SHEET_SPECS)
+            {
+                p->sheets[i] = p->sheets[--p->nsheets];
+            }
+        }
+        return 0;
+    }
     Sheet *sheet = find_sheet(p, SHEET_SPECS, path);
     if (sheet == NULL)
     {
