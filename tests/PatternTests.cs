@@ -33,6 +33,8 @@ namespace BraneZa.Tests
                 session.LoadSpecifications(new[] { specs, extra });
                 session.UnloadSpecifications("");
                 Assert.Throws<SelectorNameException>(() => session.UnloadSpecifications(extra));
+                session.LoadSpecifications(specs + ";" + extra);
+                session.UnloadSpecifications(new[] { specs, extra });
                 session.LoadLevels(levels);
                 session.LoadTiming(timing);
 

@@ -28,6 +28,8 @@ namespace BraneZa.Tests
             var session = new NationalInstruments.ModularInstruments.BraneZa.BraneZa("PXI1Slot3", true, true, "Simulate=True, DriverSetup=Model:A");
             Assert.True(session.DriverOperation.Simulate);
             Assert.Equal("Model:A", session.DriverOperation.DriverSetup);
+            session.Utility.Reset();
+            Assert.True(session.DriverOperation.Simulate && session.DriverOperation.DriverSetup == "Model:A");
             Assert.False(session.IsDisposed);
             session.Close();
             Assert.True(session.IsDisposed);

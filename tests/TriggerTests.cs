@@ -88,6 +88,8 @@ namespace BraneZa.Tests
                 Assert.Equal("PXI_Trig6", session.Trigger.StartTrigger.OutputTerminal);
                 session.ExportSignal(SignalType.ConditionalJumpTrigger, "conditionalJumpTrigger1", "PXI_Trig4");
                 Assert.Equal("PXI_Trig4", session.Trigger.ConditionalJumpTriggers[1].OutputTerminal);
+                session.ExportSignal(SignalType.ConditionalJumpTrigger, "", "PXI_Trig2");
+                Assert.All(session.Trigger.ConditionalJumpTriggers, jump => Assert.Equal("PXI_Trig2", jump.OutputTerminal));
             }
         }
     }

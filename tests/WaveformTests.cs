@@ -64,6 +64,7 @@ namespace BraneZa.Tests
                     session.PatternControl.BurstPattern("", Path.GetFileNameWithoutExtension(pattern), true, TimeSpan.FromSeconds(1));
                     uint[][] data = null;
                     Assert.Equal(new[] { new uint[] { 1, 2, 3 }, new uint[] { 4, 5, 6 } }, captures.Fetch("", "parallel", -1, TimeSpan.FromSeconds(1), ref data));
+                    Assert.Equal(new[] { new uint[] { 1, 2, 3 }, new uint[] { 4, 5, 6 } }, captures.Fetch("", "parallel", 0, TimeSpan.FromSeconds(1), ref data));
                     Assert.Equal(new[] { new uint[] { 4, 5 } }, captures.Fetch("site1", "serial", 2, TimeSpan.FromSeconds(1), ref data));
                     Assert.Equal(new[] { new uint[0], new uint[0] }, captures.Fetch("", "clock", -1, TimeSpan.FromSeconds(1), ref data));
                     Assert.Throws<ArgumentException>(() => captures.Fetch("", "parallel", 4, TimeSpan.FromSeconds(1), ref data));

@@ -67,6 +67,7 @@ typedef struct
 {
     int open;
     char resource[256];
+    char options[256]; /* the option string the session was opened with; reset applies it again */
     int err;
     char msg[512];
     Attr *attrs;

@@ -262,22 +262,10 @@ static int attr_get(Session *s, int id, const char *channel, Attr *out)
     return 0;
 }
 
-static int open_session(const char *resource, const char *options, ViSession *vi)
+/* Sets what the option string names: Simulate and DriverSetup. */
+static void apply_options(Session *s, const char *options)
 {
-    *vi = 0;
-    if (resource == NULL || resource[0] == '\0')
-    {
-        return fail(NULL, ERR_INVALID_ARG, "The resource name is empty.");
-    }
-    if (session_count == MAX_SESSIONS)
-    {
-        return fail(NULL, ERR_INVALID_OP, "No more sessions can be opened.");
-    }
-    Session *s = &sessions[session_count++];
-    s->open = 1;
-    snprintf(s->resource, sizeof s->resource, "%s", resource);
-    s->burst_pattern = -1;
-    const char *p = options ? options : "";
+    const char *p = options;
     char item[256];
     while (*p)
     {
@@ -302,6 +290,25 @@ static int open_session(const char *resource, const char *options, ViSession *vi
             attr_put(s, 1050007, "", T_STRING, 0, 0, value);
         }
     }
+}
+
+static int open_session(const char *resource, const char *options, ViSession *vi)
+{
+    *vi = 0;
+    if (resource == NULL || resource[0] == '\0')
+    {
+        return fail(NULL, ERR_INVALID_ARG, "The resource name is empty.");
+    }
+    if (session_count == MAX_SESSIONS)
+    {
+        return fail(NULL, ERR_INVALID_OP, "No more sessions can be opened.");
+    }
+    Session *s = &sessions[session_count++];
+    s->open = 1;
+    snprintf(s->resource, sizeof s->resource, "%s", resource);
+    snprintf(s->options, sizeof s->options, "%s", options ? options : "");
+    s->burst_pattern = -1;
+    apply_options(s, s->options);
     *vi = (ViSession) session_count;
     return 0;
 }
@@ -368,6 +375,7 @@ EXPORT int braneZa_reset(ViSession vi)
 {
     GET_SESSION(s, vi);
     clear_attrs(s, 0, NULL);
+    apply_options(s, s->options);
     return 0;
 }
 

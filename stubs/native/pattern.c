@@ -78,9 +78,20 @@ static int load_sheet(ViSession vi, const char *path, int kind)
     return 0;
 }
 
+/* path may hold several paths separated by ';', each loaded in turn. */
 EXPORT int braneZa_LoadSpecifications(ViSession vi, const char *path)
 {
-    return load_sheet(vi, path, SHEET_SPECS);
+    char one[PATH_LEN];
+    const char *p = path ? path : "";
+    int status;
+    do
+    {
+        size_t len = strcspn(p, ";");
+        snprintf(one, sizeof one, "%.*s", (int) len, p);
+        p += len + (p[len] == ';');
+        status = load_sheet(vi, one, SHEET_SPECS);
+    } while (status == 0 && *p != '\0');
+    return status;
 }
 
 EXPORT int braneZa_LoadLevels(ViSession vi, const char *path)

@@ -1,4 +1,5 @@
 /* Stand-in for the instrument's native driver, braneZa_64.dll: start, conditional jump and RIO triggers, software triggers and exported signals. */
+#include <stdio.h>
 #include "brane.h"
 
 #define TRIGGER_NONE 1700
@@ -9,6 +10,8 @@
 #define SIGNAL_CONDITIONAL_JUMP_TRIGGER 2001
 #define SIGNAL_PATTERN_OPCODE_EVENT 2002
 #define SIGNAL_RIO_EVENT 2004
+
+#define CONDITIONAL_JUMP_TRIGGERS 4
 
 /* The type, source and edge attributes of each kind of trigger. */
 enum { START, CONDITIONAL_JUMP, RIO };
@@ -87,11 +90,18 @@ EXPORT int braneZa_ExportSignal(ViSession vi, int signal, const char *id, const 
     static const int signals[][2] = {
         {SIGNAL_START_TRIGGER, 1150032}, {SIGNAL_CONDITIONAL_JUMP_TRIGGER, 1150036},
         {SIGNAL_PATTERN_OPCODE_EVENT, 1150041}, {SIGNAL_RIO_EVENT, 1150090}};
+    char name[NAME_LEN];
     GET_SESSION(s, vi);
     for (size_t i = 0; i < sizeof signals / sizeof signals[0]; i++)
     {
         if (signals[i][0] == signal)
         {
+            /* An empty id exports every conditional jump trigger; the start trigger's own id is empty. */
+            for (int j = 0; signal == SIGNAL_CONDITIONAL_JUMP_TRIGGER && (id == NULL || id[0] == '\0') && j < CONDITIONAL_JUMP_TRIGGERS; j++)
+            {
+                snprintf(name, sizeof name, "conditionalJumpTrigger%d", j);
+                attr_set(s, signals[i][1], name, T_STRING, 0, 0, terminal ? terminal : "");
+            }
             return attr_set(s, signals[i][1], id ? id : "", T_STRING, 0, 0, terminal ? terminal : "");
         }
     }

@@ -229,7 +229,7 @@ EXPORT int braneZa_FetchCaptureWaveformU32(ViSession vi, const char *siteList, c
         return n;
     }
     int samples = samplesToRead;
-    if (samplesToRead < 0)
+    if (samplesToRead <= 0)
     {
         samples = n > 0 ? w->count[sites[0]] : 0;
         for (int i = 1; i < n; i++)
