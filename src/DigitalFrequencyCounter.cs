@@ -59,12 +59,12 @@ namespace NationalInstruments.ModularInstruments.BraneZa
             get
             {
                 using (Session.Utility.Lock())
-                    return Session.Impl.GetChannelAttributeBoolean(DigitalPropertyId.AttrFrequencyCounterHysteresisEnabled, string.Empty);
+                    return Session.Impl.GetChannelAttributeBoolean(DigitalPropertyId.AttrFrequencyCounterHysteresisEnabled, _pinSetString);
             }
             set
             {
                 using (Session.Utility.Lock())
-                    Session.Impl.SetChannelAttributeBoolean(DigitalPropertyId.AttrFrequencyCounterHysteresisEnabled, string.Empty, value);
+                    Session.Impl.SetChannelAttributeBoolean(DigitalPropertyId.AttrFrequencyCounterHysteresisEnabled, _pinSetString, value);
             }
         }
 

@@ -92,6 +92,7 @@ namespace BraneZa.Tests
 
                     Assert.Throws<ArgumentException>(() => historyRam.FetchCycleInformation("site1", "DATA", 3, 2));
                     Assert.Throws<ArgumentException>(() => historyRam.FetchScanCycleNumbers("site0", 0, 1));
+                    Assert.Throws<ArgumentException>(() => historyRam.FetchScanCycleNumbers("site1", -1, 1));
 
                     // Cycles that failed only: every site that ran passed, so none are kept.
                     historyRam.CyclesToAcquire = HistoryRamCycle.Failed;

@@ -66,6 +66,7 @@ namespace BraneZa.Tests
                 Assert.Equal(0.002, counter.MeasurementTime.TotalSeconds);
                 Assert.Equal(FrequencyMeasurementMode.Parallel, counter.MeasurementMode);
                 Assert.True(counter.IsHysteresisEnabled);
+                Assert.False(session.PinAndChannelMap.GetPinSet("DATA").FrequencyCounter.IsHysteresisEnabled);
 
                 session.PinAndChannelMap.GetPinSet("site1/CLK").ClockGenerator.GenerateClock(1e6, false);
                 Assert.Equal(new[] { 0.0, 1e6 }, counter.MeasureFrequency());

@@ -109,6 +109,8 @@ namespace BraneZa.Tests
                     new[] { new[] { new uint[] { 1, 2 } }, new[] { new uint[] { 3, 4 }, new uint[] { 5, 6 } } }, out sites);
                 Assert.Equal(new[] { new uint[] { 1, 2 }, new uint[] { 3, 4 }, new uint[] { 5, 6 } }, waveforms);
                 Assert.Equal(new[] { 0, 0, 1 }, sites);
+                Assert.Throws<ArgumentException>(() => DigitalDriverUtility.SortSiteResultsBySite(sessions, "", SiteResultType.CaptureWaveform,
+                    new[] { new uint[0][], new[] { new uint[] { 3, 4 } } }, out sites));
 
                 Assert.Throws<ArgumentException>(() => DigitalDriverUtility.SortPinResultsBySite(sessions, "DATA", new[] { new[] { 1.0 }, new[] { 2.0 } }, out pins, out sites));
             }

@@ -204,7 +204,7 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
                 return 0;
             }
 
-            int samplesPerWaveform = (waveforms[0][0] != null) ? waveforms[0][0].Length : 0;
+            int samplesPerWaveform = (waveforms.Length > 0 && waveforms[0] != null && waveforms[0].Length > 0 && waveforms[0][0] != null) ? waveforms[0][0].Length : 0;
 
             for (int siteIndex = 0; siteIndex < waveforms.Length; siteIndex++)
             {

@@ -1601,7 +1601,7 @@ internal class DigitalImpl : IDisposable
             samplesToRead = count - position;
         }
 
-        if (position + samplesToRead <= count)
+        if (samplesToRead >= 0 && position + samplesToRead <= count)
         {
             DigitalHistoryRamCycleInformation[] information = new DigitalHistoryRamCycleInformation[samplesToRead];
             Dictionary<int, string> patternNameDict = new Dictionary<int, string>();
@@ -1700,13 +1700,13 @@ internal class DigitalImpl : IDisposable
             samplesToRead = count - position;
         }
 
-        if (position + samplesToRead <= count)
+        if (samplesToRead >= 0 && position + samplesToRead <= count)
         {
             Int64[] cycleNumbers = new Int64[samplesToRead];
 
             for (Int64 i = 0; i < samplesToRead; i++)
             {
-                DigitalNativeMethods.FetchHistoryRamScanCycleNumber(HandleValue, site, position, out cycleNumbers[i]);
+                CheckStatus(DigitalNativeMethods.FetchHistoryRamScanCycleNumber(HandleValue, site, position, out cycleNumbers[i]));
 
                 position++;
             }

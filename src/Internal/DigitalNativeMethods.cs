@@ -777,7 +777,7 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
             int samplesToRead,
             double timeout,
             int dataBufferSize,
-            [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 4)][Out]
+            [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 5)][Out]
             uint[,] data,
             out int actualNumWaveforms,
             out int actualSamplesPerWaveform);
@@ -790,7 +790,7 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
             int samplesToRead,
             double timeout,
             int dataBufferSize,
-            [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 4)][Out]
+            [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U4, SizeParamIndex = 5)][Out]
             uint[,] data,
             out int actualNumWaveforms,
             out int actualSamplesPerWaveform);
