@@ -83,11 +83,11 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
 
             if (Is64BitProcess)
             {
-                returnValue = braneZa_FetchHistoryRamScanCycleNumber64(vi, site, sampleIndex, out scanCycleNumber);
+                returnValue = braneZa_FetchHistoryRAMScanCycleNumber64(vi, site, sampleIndex, out scanCycleNumber);
             }
             else
             {
-                returnValue = braneZa_FetchHistoryRamScanCycleNumber32(vi, site, sampleIndex, out scanCycleNumber);
+                returnValue = braneZa_FetchHistoryRAMScanCycleNumber32(vi, site, sampleIndex, out scanCycleNumber);
             }
 
             return returnValue;
@@ -99,39 +99,39 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
 
         internal static int GetPatternName(uint vi, int patternIndex, out string name)
         {
-            int errorCode = 0;
-            StringBuilder namebuffer = null;
-            int wasError = 0;
+            int bufferSize = 0;
+            StringBuilder nameBuffer = null;
+            int returnValue = 0;
 
             if (Is64BitProcess)
             {
-                errorCode = braneZa_GetPatternName64(vi, patternIndex, errorCode, namebuffer);
-                if (errorCode <= 0)
+                bufferSize = braneZa_GetPatternName64(vi, patternIndex, bufferSize, nameBuffer);
+                if (bufferSize <= 0)
                 {
                     name = string.Empty;
-                    return errorCode;
+                    return bufferSize;
                 }
 
-                namebuffer = new StringBuilder(errorCode);
-                wasError = braneZa_GetPatternName64(vi, patternIndex, errorCode, namebuffer);
+                nameBuffer = new StringBuilder(bufferSize);
+                returnValue = braneZa_GetPatternName64(vi, patternIndex, bufferSize, nameBuffer);
             }
             else
             {
-                errorCode = braneZa_GetPatternName32(vi, patternIndex, errorCode, namebuffer);
-                if (errorCode <= 0)
+                bufferSize = braneZa_GetPatternName32(vi, patternIndex, bufferSize, nameBuffer);
+                if (bufferSize <= 0)
                 {
                     name = string.Empty;
-                    return errorCode;
+                    return bufferSize;
                 }
 
-                namebuffer = new StringBuilder(errorCode);
-                wasError = braneZa_GetPatternName32(vi, patternIndex, errorCode, namebuffer);
+                nameBuffer = new StringBuilder(bufferSize);
+                returnValue = braneZa_GetPatternName32(vi, patternIndex, bufferSize, nameBuffer);
             }
 
-            name = namebuffer.ToString();
+            name = nameBuffer.ToString();
 
 
-            return wasError;
+            return returnValue;
         }
 
         #endregion

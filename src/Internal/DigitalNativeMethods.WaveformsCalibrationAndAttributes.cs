@@ -368,35 +368,35 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
 
         internal static Int32 GetAttributeViString(UInt32 vi, String channelName, DigitalPropertyId attribute, out String value)
         {
+            Int32 bufferSize = 0;
+            System.Text.StringBuilder valueBuffer = null;
             Int32 returnValue = 0;
-            System.Text.StringBuilder tempValue = null;
-            Int32 returnValueBuffer = 0;
 
             if (Is64BitProcess)
             {
-                returnValue = braneZa_GetAttributeViString64(vi, channelName, attribute, returnValue, tempValue);
-                if (returnValue <= 0)
+                bufferSize = braneZa_GetAttributeViString64(vi, channelName, attribute, bufferSize, valueBuffer);
+                if (bufferSize <= 0)
                 {
                     value = string.Empty;
-                    return returnValue;
+                    return bufferSize;
                 }
-                tempValue = new System.Text.StringBuilder(returnValue);
-                returnValueBuffer = braneZa_GetAttributeViString64(vi, channelName, attribute, returnValue, tempValue);
+                valueBuffer = new System.Text.StringBuilder(bufferSize);
+                returnValue = braneZa_GetAttributeViString64(vi, channelName, attribute, bufferSize, valueBuffer);
             }
             else
             {
-                returnValue = braneZa_GetAttributeViString32(vi, channelName, attribute, returnValue, tempValue);
-                if (returnValue <= 0)
+                bufferSize = braneZa_GetAttributeViString32(vi, channelName, attribute, bufferSize, valueBuffer);
+                if (bufferSize <= 0)
                 {
                     value = string.Empty;
-                    return returnValue;
+                    return bufferSize;
                 }
-                tempValue = new System.Text.StringBuilder(returnValue);
-                returnValueBuffer = braneZa_GetAttributeViString32(vi, channelName, attribute, returnValue, tempValue);
+                valueBuffer = new System.Text.StringBuilder(bufferSize);
+                returnValue = braneZa_GetAttributeViString32(vi, channelName, attribute, bufferSize, valueBuffer);
             }
 
-            value = tempValue.ToString();
-            return returnValueBuffer;
+            value = valueBuffer.ToString();
+            return returnValue;
         }
 
         internal static Int32 GetAttributeViSession(UInt32 vi, String channelName, DigitalPropertyId attribute, out UInt32 value)
@@ -607,68 +607,68 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
 
         internal static Int32 GetChannelName(UInt32 vi, Int32 index, out String name)
         {
-            Int32 errorCode = 0;
-            System.Text.StringBuilder tempName = null;
-            Int32 errorCodeBuffer = 0;
+            Int32 bufferSize = 0;
+            System.Text.StringBuilder nameBuffer = null;
+            Int32 returnValue = 0;
 
             if (Is64BitProcess)
             {
-                errorCode = braneZa_GetChannelName64(vi, index, errorCode, tempName);
-                if (errorCode <= 0)
+                bufferSize = braneZa_GetChannelName64(vi, index, bufferSize, nameBuffer);
+                if (bufferSize <= 0)
                 {
                     name = string.Empty;
-                    return errorCode;
+                    return bufferSize;
                 }
-                tempName = new System.Text.StringBuilder(errorCode);
-                errorCodeBuffer = braneZa_GetChannelName64(vi, index, errorCode, tempName);
+                nameBuffer = new System.Text.StringBuilder(bufferSize);
+                returnValue = braneZa_GetChannelName64(vi, index, bufferSize, nameBuffer);
             }
             else
             {
-                errorCode = braneZa_GetChannelName32(vi, index, errorCode, tempName);
-                if (errorCode <= 0)
+                bufferSize = braneZa_GetChannelName32(vi, index, bufferSize, nameBuffer);
+                if (bufferSize <= 0)
                 {
                     name = string.Empty;
-                    return errorCode;
+                    return bufferSize;
                 }
-                tempName = new System.Text.StringBuilder(errorCode);
-                errorCodeBuffer = braneZa_GetChannelName32(vi, index, errorCode, tempName);
+                nameBuffer = new System.Text.StringBuilder(bufferSize);
+                returnValue = braneZa_GetChannelName32(vi, index, bufferSize, nameBuffer);
             }
 
-            name = tempName.ToString();
-            return errorCodeBuffer;
+            name = nameBuffer.ToString();
+            return returnValue;
         }
 
         internal static Int32 GetChannelNameFromString(UInt32 vi, String index, out String name)
         {
-            Int32 errorCode = 0;
-            System.Text.StringBuilder tempName = null;
-            Int32 errorCodeBuffer = 0;
+            Int32 bufferSize = 0;
+            System.Text.StringBuilder nameBuffer = null;
+            Int32 returnValue = 0;
 
             if (Is64BitProcess)
             {
-                errorCode = braneZa_GetChannelNameFromString64(vi, index, errorCode, tempName);
-                if (errorCode <= 0)
+                bufferSize = braneZa_GetChannelNameFromString64(vi, index, bufferSize, nameBuffer);
+                if (bufferSize <= 0)
                 {
                     name = string.Empty;
-                    return errorCode;
+                    return bufferSize;
                 }
-                tempName = new System.Text.StringBuilder(errorCode);
-                errorCodeBuffer = braneZa_GetChannelNameFromString64(vi, index, errorCode, tempName);
+                nameBuffer = new System.Text.StringBuilder(bufferSize);
+                returnValue = braneZa_GetChannelNameFromString64(vi, index, bufferSize, nameBuffer);
             }
             else
             {
-                errorCode = braneZa_GetChannelNameFromString32(vi, index, errorCode, tempName);
-                if (errorCode <= 0)
+                bufferSize = braneZa_GetChannelNameFromString32(vi, index, bufferSize, nameBuffer);
+                if (bufferSize <= 0)
                 {
                     name = string.Empty;
-                    return errorCode;
+                    return bufferSize;
                 }
-                tempName = new System.Text.StringBuilder(errorCode);
-                errorCodeBuffer = braneZa_GetChannelNameFromString32(vi, index, errorCode, tempName);
+                nameBuffer = new System.Text.StringBuilder(bufferSize);
+                returnValue = braneZa_GetChannelNameFromString32(vi, index, bufferSize, nameBuffer);
             }
 
-            name = tempName.ToString();
-            return errorCodeBuffer;
+            name = nameBuffer.ToString();
+            return returnValue;
         }
 
         internal static Int32 MultiArraySortPinResultsBySiteViReal64(Int32 sessionCount,

@@ -402,10 +402,10 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
         internal static extern int braneZa_GetTimeSetPeriod64(uint vi, [MarshalAs(UnmanagedType.LPStr)] string timeSet, out double period);
 
         [DllImport(NativeDll32Bit, EntryPoint = "braneZa_GetTimeSetEdge", CharSet = CharSet.Ansi, ExactSpelling = true, BestFitMapping = false, ThrowOnUnmappableChar = true)]
-        internal static extern int braneZa_GetTimeSetEdge32(uint vi, [MarshalAs(UnmanagedType.LPStr)] string pin, [MarshalAs(UnmanagedType.LPStr)] string timeSet, int edge, out double period);
+        internal static extern int braneZa_GetTimeSetEdge32(uint vi, [MarshalAs(UnmanagedType.LPStr)] string pin, [MarshalAs(UnmanagedType.LPStr)] string timeSet, int edge, out double time);
 
         [DllImport(NativeDll64Bit, EntryPoint = "braneZa_GetTimeSetEdge", CharSet = CharSet.Ansi, ExactSpelling = true, BestFitMapping = false, ThrowOnUnmappableChar = true)]
-        internal static extern int braneZa_GetTimeSetEdge64(uint vi, [MarshalAs(UnmanagedType.LPStr)] string pin, [MarshalAs(UnmanagedType.LPStr)] string timeSet, int edge, out double period);
+        internal static extern int braneZa_GetTimeSetEdge64(uint vi, [MarshalAs(UnmanagedType.LPStr)] string pin, [MarshalAs(UnmanagedType.LPStr)] string timeSet, int edge, out double time);
 
         [DllImport(NativeDll32Bit, EntryPoint = "braneZa_GetTimeSetEdgeMultiplier", CharSet = CharSet.Ansi, ExactSpelling = true, BestFitMapping = false, ThrowOnUnmappableChar = true)]
         internal static extern int braneZa_GetTimeSetEdgeMultiplier32(uint vi, [MarshalAs(UnmanagedType.LPStr)] string pin, [MarshalAs(UnmanagedType.LPStr)] string timeSet, out int edgeMultiplier);
@@ -417,7 +417,7 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
         internal static extern int braneZa_GetTimeSetDriveFormat32(uint vi, [MarshalAs(UnmanagedType.LPStr)] string pin, [MarshalAs(UnmanagedType.LPStr)] string timeSet, out int format);
 
         [DllImport(NativeDll64Bit, EntryPoint = "braneZa_GetTimeSetDriveFormat", CharSet = CharSet.Ansi, ExactSpelling = true, BestFitMapping = false, ThrowOnUnmappableChar = true)]
-        internal static extern int braneZa_GetTimeSetDriveFormat64(uint vi, [MarshalAs(UnmanagedType.LPStr)] string pin, [MarshalAs(UnmanagedType.LPStr)] string timeSet, out int driveFormat);
+        internal static extern int braneZa_GetTimeSetDriveFormat64(uint vi, [MarshalAs(UnmanagedType.LPStr)] string pin, [MarshalAs(UnmanagedType.LPStr)] string timeSet, out int format);
 
         [DllImport(NativeDll32Bit, EntryPoint = "braneZa_GetTimeSetName", CharSet = CharSet.Ansi, ExactSpelling = true, BestFitMapping = false, ThrowOnUnmappableChar = true)]
         internal static extern int braneZa_GetTimeSetName32(uint vi, int timeSetIndex, int nameBufferSize, [Out] [MarshalAs(UnmanagedType.LPStr)] StringBuilder name);
@@ -1576,7 +1576,7 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
             [Out] [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.R8, SizeParamIndex = 2)] double[] frequencies,
             out int actualNumFrequencies);
 
-        // Capture
+        // History RAM
 
         [DllImport(NativeDll32Bit, EntryPoint = "braneZa_ConfigureFirstFailureHistoryRAMTrigger", CharSet = CharSet.Ansi, ExactSpelling = true, BestFitMapping = false, ThrowOnUnmappableChar = true)]
         internal static extern int braneZa_ConfigureFirstFailureHistoryRAMTrigger32(
@@ -1677,14 +1677,14 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
             out int actualNumPinData);
 
         [DllImport(NativeDll32Bit, EntryPoint = "braneZa_FetchHistoryRAMScanCycleNumber", CharSet = CharSet.Ansi, ExactSpelling = true, BestFitMapping = false, ThrowOnUnmappableChar = true)]
-        internal static extern int braneZa_FetchHistoryRamScanCycleNumber32(
+        internal static extern int braneZa_FetchHistoryRAMScanCycleNumber32(
             uint vi,
             [MarshalAs(UnmanagedType.LPStr)] string site,
             long sampleIndex,
             [Out] out long scanCycleNumber);
 
         [DllImport(NativeDll64Bit, EntryPoint = "braneZa_FetchHistoryRAMScanCycleNumber", CharSet = CharSet.Ansi, ExactSpelling = true, BestFitMapping = false, ThrowOnUnmappableChar = true)]
-        internal static extern int braneZa_FetchHistoryRamScanCycleNumber64(
+        internal static extern int braneZa_FetchHistoryRAMScanCycleNumber64(
             uint vi,
             [MarshalAs(UnmanagedType.LPStr)] string site,
             long sampleIndex,
