@@ -31,7 +31,7 @@ namespace NationalInstruments.ModularInstruments.BraneZa
         public string Identifier
         {
             // A constant, so it needs no lock and no device call.
-            get { return "BraneZa"; }
+            get { return DigitalConstants.ComponentIdentifier; }
         }
 
         /// <summary>Returns the instrument firmware revision.</summary>

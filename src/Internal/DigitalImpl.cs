@@ -665,7 +665,7 @@ internal class DigitalImpl : IDisposable
         try
         {
             string prefix = GetChannelAttributeString(DigitalPropertyId.AttrSpecificDriverPrefix, String.Empty);
-            if (!String.Equals("braneZa", prefix, StringComparison.Ordinal))
+            if (!String.Equals(DigitalConstants.SpecificDriverPrefix, prefix, StringComparison.Ordinal))
             {
                 throw ExceptionBuilderBase.InvalidArgument("instrumentHandle", "This instrument handle does not belong to an BraneZa session.");
             }
@@ -735,7 +735,7 @@ internal class DigitalImpl : IDisposable
 
         if (string.IsNullOrWhiteSpace(errorMessage))
         {
-            throw DigitalExceptionBuilder.IviCDriver("Unable to get error message for error code.", status);
+            throw DigitalExceptionBuilder.IviCDriver(DigitalConstants.UnknownErrorMessage, status);
         }
 
         Exception exception = DigitalExceptionBuilder.IviCDriver(errorMessage, status);
