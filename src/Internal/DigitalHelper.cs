@@ -136,7 +136,7 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
 
             for (int i = 0; i < sessions.Length; i++)
             {
-                sessionHandleValues[i] = (sessions[i] != null) ? (uint) sessions[i].Impl.HandleValue : 0;
+                sessionHandleValues[i] = (sessions[i] != null) ? sessions[i].Impl.HandleValue : 0;
             }
 
             return sessionHandleValues;

@@ -810,7 +810,7 @@ internal class DigitalImpl : IDisposable
                 case -1074099257:
                 case -1074099256:
                 case -1074099246:
-                    throw NationalInstruments.Restricted.ExceptionBuilderBase.InvalidOperation(errorMessage, exception);
+                    throw ExceptionBuilderBase.InvalidOperation(errorMessage, exception);
                 case -1074118650:
                 case -1074118646:
                 case -1074118561:
@@ -1157,7 +1157,7 @@ internal class DigitalImpl : IDisposable
             vis = new UInt32[numberOfSessions];
             for (int i = 0; i < numberOfSessions; i++)
             {
-                vis[i] = (UInt32)(sessions[i] != null ? sessions[i].Impl.HandleValue : 0);
+                vis[i] = sessions[i] != null ? sessions[i].Impl.HandleValue : 0;
             }
         }
         int status = DigitalNativeMethods.WriteSequencerFlagSynchronized((UInt32)numberOfSessions, vis, flag, Convert.ToUInt16(value));
@@ -2046,7 +2046,6 @@ internal class DigitalImpl : IDisposable
     internal void EnableMatchFailCombination(IntPtr syncSession)
     {
         CheckStatus(DigitalNativeMethods.EnableMatchFailCombination(1, new UInt32[] { HandleValue }, syncSession));
-        return;
     }
 
     /// <summary>
