@@ -99,12 +99,12 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
 
         internal static Exception IviDriverSelectorName(string description, Exception innerException)
         {
-            throw new Ivi.Driver.SelectorNameException(description, innerException);
+            return new global::Ivi.Driver.SelectorNameException(description, innerException);
         }
 
         internal static Exception FileNotFound(string description, Exception innerException)
         {
-            throw new System.IO.FileNotFoundException(description, innerException);
+            return new System.IO.FileNotFoundException(description, innerException);
         }
     }
 }
