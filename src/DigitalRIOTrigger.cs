@@ -79,7 +79,7 @@ namespace NationalInstruments.ModularInstruments.BraneZa
                 using (Session.Utility.Lock())
                 {
                     // Read-only; the value comes from the device on each access.
-                    return Session.Impl.GetChannelAttributeString(DigitalPropertyId.AttrDigitalEdgeRIOTriggerTerminalName, _triggerId);
+                    return Session.Impl.GetChannelAttributeString(DigitalPropertyId.AttrRIOTriggerTerminalName, _triggerId);
                 }
             }
         }

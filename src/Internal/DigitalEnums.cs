@@ -86,7 +86,7 @@ namespace NationalInstruments.ModularInstruments.BraneZa.Internal
         AttrRIOTriggerType = 1150086,
         AttrDigitalEdgeRIOTriggerSource = 1150087,
         AttrDigitalEdgeRIOTriggerEdge = 1150088,
-        AttrDigitalEdgeRIOTriggerTerminalName = 1150089,
+        AttrRIOTriggerTerminalName = 1150089,
         AttrExportedRIOEventOutputTerminal = 1150090,
         AttrRIOEventTerminalName = 1150091
     }
