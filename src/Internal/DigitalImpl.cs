@@ -532,12 +532,12 @@ internal class DigitalImpl : IDisposable
     /// <param name="initialStateLowPins">
     /// Specifies the names of the DUT pins you want to set to low. If you specify all for this parameter, all pins are configured to a low level. Specify an empty string if you do not want any pins set to this state.
     /// </param>
-    /// <param name="intialStateTristatePins">
+    /// <param name="initialStateTristatePins">
     /// Specifies the names of the DUT pins you want to set to tristate. If you specify all for this parameter, all pins are configured to tristate. Specify an empty string if you do not want any pins set to this state.
     /// </param>
-    internal void ApplyLevelsAndTiming(string siteList, string levelsSheet, string timingSheet, string initialStateHighPins, string initialStateLowPins, string intialStateTristatePins)
+    internal void ApplyLevelsAndTiming(string siteList, string levelsSheet, string timingSheet, string initialStateHighPins, string initialStateLowPins, string initialStateTristatePins)
     {
-        CheckStatus(DigitalNativeMethods.ApplyLevelsAndTiming(HandleValue, siteList, levelsSheet, timingSheet, initialStateHighPins, initialStateLowPins, intialStateTristatePins));
+        CheckStatus(DigitalNativeMethods.ApplyLevelsAndTiming(HandleValue, siteList, levelsSheet, timingSheet, initialStateHighPins, initialStateLowPins, initialStateTristatePins));
     }
 
     /// <summary>
@@ -1201,17 +1201,17 @@ internal class DigitalImpl : IDisposable
     /// </summary>
     internal UInt32[,] FetchCaptureWaveform(string siteList, string waveformName, int samplesToRead, TimeSpan maxTime, ref UInt32[,] data)
     {
-        int actualSamples;
-        int numberOfSamples;
-        CheckStatus(DigitalNativeMethods.FetchCaptureWaveformU32(HandleValue, siteList, waveformName, samplesToRead, maxTime.TotalSeconds, 0, null, out actualSamples, out numberOfSamples));
+        int actualNumberOfWaveforms;
+        int actualSamplesPerWaveform;
+        CheckStatus(DigitalNativeMethods.FetchCaptureWaveformU32(HandleValue, siteList, waveformName, samplesToRead, maxTime.TotalSeconds, 0, null, out actualNumberOfWaveforms, out actualSamplesPerWaveform));
 
-        samplesToRead = numberOfSamples;
-        if ((data == null) || (data.GetLength(0) != actualSamples) || (data.GetLength(1) != samplesToRead))
+        samplesToRead = actualSamplesPerWaveform;
+        if ((data == null) || (data.GetLength(0) != actualNumberOfWaveforms) || (data.GetLength(1) != samplesToRead))
         {
-            data = new UInt32[actualSamples, samplesToRead];
+            data = new UInt32[actualNumberOfWaveforms, samplesToRead];
         }
 
-        CheckStatus(DigitalNativeMethods.FetchCaptureWaveformU32(HandleValue, siteList, waveformName, samplesToRead, maxTime.TotalSeconds, data.Length, data, out actualSamples, out numberOfSamples));
+        CheckStatus(DigitalNativeMethods.FetchCaptureWaveformU32(HandleValue, siteList, waveformName, samplesToRead, maxTime.TotalSeconds, data.Length, data, out actualNumberOfWaveforms, out actualSamplesPerWaveform));
         return data;
     }
 
@@ -1365,9 +1365,9 @@ internal class DigitalImpl : IDisposable
     /// <summary>
     /// ResetAttribute
     /// </summary>
-    internal void ResetAttribute(string pinsetString, int attributeId)
+    internal void ResetAttribute(string pinSetString, int attributeId)
     {
-        CheckStatus(DigitalNativeMethods.ResetAttribute(HandleValue, pinsetString, (DigitalPropertyId)attributeId));
+        CheckStatus(DigitalNativeMethods.ResetAttribute(HandleValue, pinSetString, (DigitalPropertyId)attributeId));
     }
 
     /// <summary>
@@ -1615,34 +1615,34 @@ internal class DigitalImpl : IDisposable
 
                 FetchCycleInformation(site, position, out patternName, out timeSetName, out vectorNumber, out cycleNumber, out dutCycleCount, ref patternNameDict, ref timeSetDict);
 
-                PinState[][] actualPinStates = new PinState[dutCycleCount][];
                 PinState[][] expectedPinStates = new PinState[dutCycleCount][];
-                bool[][] pinPerSiteFailures = new bool[dutCycleCount][];
+                PinState[][] actualPinStates = new PinState[dutCycleCount][];
+                bool[][] perPinPassFail = new bool[dutCycleCount][];
 
                 for (int j = 0; j < dutCycleCount; j++)
                 {
                     int numberOfPinsReturned = 0;
                     CheckStatus(DigitalNativeMethods.FetchHistoryRamCyclePinData(HandleValue, site, pinSetString, position, j, 0, null, null, null, out numberOfPinsReturned));
 
-                    Byte[] actualPinStatesBytes = new Byte[numberOfPinsReturned]; // IviDigitalPinState
                     Byte[] expectedPinStatesBytes = new Byte[numberOfPinsReturned]; // IviDigitalPinState
-                    UInt16[] perSiteFailures = new UInt16[numberOfPinsReturned];
+                    Byte[] actualPinStatesBytes = new Byte[numberOfPinsReturned]; // IviDigitalPinState
+                    UInt16[] perPinPassFailValues = new UInt16[numberOfPinsReturned];
 
-                    actualPinStates[j] = new PinState[numberOfPinsReturned];
                     expectedPinStates[j] = new PinState[numberOfPinsReturned];
-                    pinPerSiteFailures[j] = new bool[numberOfPinsReturned];
+                    actualPinStates[j] = new PinState[numberOfPinsReturned];
+                    perPinPassFail[j] = new bool[numberOfPinsReturned];
 
-                    CheckStatus(DigitalNativeMethods.FetchHistoryRamCyclePinData(HandleValue, site, pinSetString, position, j, expectedPinStatesBytes.Length, actualPinStatesBytes, expectedPinStatesBytes, perSiteFailures, out numberOfPinsReturned));
+                    CheckStatus(DigitalNativeMethods.FetchHistoryRamCyclePinData(HandleValue, site, pinSetString, position, j, actualPinStatesBytes.Length, expectedPinStatesBytes, actualPinStatesBytes, perPinPassFailValues, out numberOfPinsReturned));
 
                     for (int k = 0; k < numberOfPinsReturned; k++)
                     {
-                        actualPinStates[j][k] = (PinState)actualPinStatesBytes[k];
                         expectedPinStates[j][k] = (PinState)expectedPinStatesBytes[k];
-                        pinPerSiteFailures[j][k] = Convert.ToBoolean(perSiteFailures[k]);
+                        actualPinStates[j][k] = (PinState)actualPinStatesBytes[k];
+                        perPinPassFail[j][k] = Convert.ToBoolean(perPinPassFailValues[k]);
                     }
                 }
 
-                information[i] = new DigitalHistoryRamCycleInformation(patternName, timeSetName, vectorNumber, cycleNumber, actualPinStates, expectedPinStates, pinPerSiteFailures);
+                information[i] = new DigitalHistoryRamCycleInformation(patternName, timeSetName, vectorNumber, cycleNumber, expectedPinStates, actualPinStates, perPinPassFail);
 
                 position++;
             }
@@ -1655,9 +1655,9 @@ internal class DigitalImpl : IDisposable
             string errorMessage = GetErrorMessage(returnCode);
             if (position >= count)
             {
-                Int64 MaxValue = count - 1;
+                Int64 maxValue = count - 1;
                 errorMessage = errorMessage + System.Environment.NewLine + "Specified Value: " + position
-                    + System.Environment.NewLine + "Max Value: " + MaxValue;
+                    + System.Environment.NewLine + "Max Value: " + maxValue;
             }
             else
             {
@@ -1719,9 +1719,9 @@ internal class DigitalImpl : IDisposable
             string errorMessage = GetErrorMessage(returnCode);
             if (position >= count)
             {
-                Int64 MaxValue = count - 1;
+                Int64 maxValue = count - 1;
                 errorMessage = errorMessage + System.Environment.NewLine + "Specified Value: " + position
-                    + System.Environment.NewLine + "Max Value: " + MaxValue;
+                    + System.Environment.NewLine + "Max Value: " + maxValue;
             }
             else
             {
@@ -1738,7 +1738,7 @@ internal class DigitalImpl : IDisposable
 
     #endregion
 
-    #region ProtectedDevice Location 
+    #region Pattern Control
 
     /// <summary>
     /// Self-calibrates the instrument. Before performing self-calibration, this function routes the calibration signals from the internal bus to the external connector.
@@ -1887,14 +1887,14 @@ internal class DigitalImpl : IDisposable
     /// </summary>
     internal Boolean[] GetSitePassFail(string siteList)
     {
-        UInt16[] numberOfPins = null;
-        int actualNumberOfPins;
+        UInt16[] passFail = null;
+        int actualNumberOfSites;
 
-        CheckStatus(DigitalNativeMethods.GetSitePassFail(HandleValue, siteList, 0, numberOfPins, out actualNumberOfPins));
-        numberOfPins = new UInt16[actualNumberOfPins];
+        CheckStatus(DigitalNativeMethods.GetSitePassFail(HandleValue, siteList, 0, passFail, out actualNumberOfSites));
+        passFail = new UInt16[actualNumberOfSites];
 
-        CheckStatus(DigitalNativeMethods.GetSitePassFail(HandleValue, siteList, numberOfPins.Length, numberOfPins, out actualNumberOfPins));
-        return Array.ConvertAll(numberOfPins, Convert.ToBoolean);
+        CheckStatus(DigitalNativeMethods.GetSitePassFail(HandleValue, siteList, passFail.Length, passFail, out actualNumberOfSites));
+        return Array.ConvertAll(passFail, Convert.ToBoolean);
     }
 
     /// <summary>
